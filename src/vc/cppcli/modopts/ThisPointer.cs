@@ -1,0 +1,10 @@
+namespace vc.cppcli.modopts
+{
+    internal class ThisPointer
+    {
+        public ThisPointer()
+        {
+        }
+
+    }
+}
