@@ -152,7 +152,8 @@ internal static unsafe class Module1
 
     public static sbyte* GetChipAbbreviation(CXapHelper* p) => ChipTypeNames[(int)GetChipType(p)];
 
-    public static sbyte* GetDisplayName(CXapHelper* p) => ChipTypeNames[(int)GetChipType(p)];
+    // The stand-in knows no display name beyond the abbreviation.
+    public static sbyte* GetDisplayName(CXapHelper* p) => GetChipAbbreviation(p);
 
     public static ChipFamilies GetChipFamily(CXapHelper* p) =>
         IsKnownChip(p) ? ChipFamilies.CHIP_FAMILY_BLUECORE : ChipFamilies.CHIP_FAMILY_UNKNOWN;
