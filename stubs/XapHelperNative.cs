@@ -12,7 +12,7 @@ global using FlashPresent = TELDEDOR.HostTools.Common.XapHelperClr.XapHelper.Fla
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using b;
+using CrtImplementationDetails;
 using static TELDEDOR.HostTools.Common.XapHelperClr.XapHelper;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using b;
+using CrtImplementationDetails;
 using TELDEDOR.HostTools.Common.XapHelperClr;
 using Xunit;
 
