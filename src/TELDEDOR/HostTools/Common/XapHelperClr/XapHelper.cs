@@ -26,28 +26,28 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
         {
             // Allocates 296 bytes of native memory for the object; the same size must be passed to
             // delete below or the pair no longer matches.
-            CXapHelper* pCXapHelperT = (CXapHelper*)Module1.@new(296u);
-            bool flag = false;
-            CXapHelper* cXapHelper;
+            CXapHelper* pMemory = (CXapHelper*)Module1.@new(296u);
+            bool constructed = false;
+            CXapHelper* pXapHelper;
             try
             {
                 // If allocation returned null, no construction happens and the wrapper holds a
                 // null pointer.
-                cXapHelper = ((pCXapHelperT != (CXapHelper*)null) ? Module1.ConstructXapHelper(pCXapHelperT, (ChipVersionEnum)aRawChipVersion) : ((CXapHelper*)0));
-                // The flag is set only after construction returns, so the finally block frees the
+                pXapHelper = pMemory != null ? Module1.ConstructXapHelper(pMemory, (ChipVersionEnum)aRawChipVersion) : null;
+                // Set only after construction returns, so the finally block frees the
                 // memory only when construction threw.
-                flag = true;
+                constructed = true;
             }
             finally
             {
                 // On an exception the raw block is released and the exception still propagates, so
                 // no half-built object is left behind.
-                if (!flag)
+                if (!constructed)
                 {
-                    Module1.delete((void*)pCXapHelperT, 296u);
+                    Module1.delete(pMemory, 296u);
                 }
             }
-            mpXapHelper = cXapHelper;
+            mpXapHelper = pXapHelper;
             GC.KeepAlive(this);
         }
 
@@ -57,22 +57,22 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
         /// </summary>
         public unsafe XapHelper(uint aSocHwVer)
         {
-            CXapHelper* pCXapHelperT = (CXapHelper*)Module1.@new(296u);
-            bool flag = false;
-            CXapHelper* cXapHelper;
+            CXapHelper* pMemory = (CXapHelper*)Module1.@new(296u);
+            bool constructed = false;
+            CXapHelper* pXapHelper;
             try
             {
-                cXapHelper = ((pCXapHelperT != (CXapHelper*)null) ? Module1.ConstructXapHelper(pCXapHelperT, aSocHwVer) : ((CXapHelper*)0));
-                flag = true;
+                pXapHelper = pMemory != null ? Module1.ConstructXapHelper(pMemory, aSocHwVer) : null;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
-                    Module1.delete((void*)pCXapHelperT, 296u);
+                    Module1.delete(pMemory, 296u);
                 }
             }
-            mpXapHelper = cXapHelper;
+            mpXapHelper = pXapHelper;
             GC.KeepAlive(this);
         }
 
@@ -81,22 +81,22 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
         /// </summary>
         public unsafe XapHelper(ushort aFF9ARegVal, ushort aFE81RegVal)
         {
-            CXapHelper* pCXapHelperT = (CXapHelper*)Module1.@new(296u);
-            bool flag = false;
-            CXapHelper* cXapHelper;
+            CXapHelper* pMemory = (CXapHelper*)Module1.@new(296u);
+            bool constructed = false;
+            CXapHelper* pXapHelper;
             try
             {
-                cXapHelper = ((pCXapHelperT != (CXapHelper*)null) ? Module1.ConstructXapHelper(pCXapHelperT, aFF9ARegVal, aFE81RegVal) : ((CXapHelper*)0));
-                flag = true;
+                pXapHelper = pMemory != null ? Module1.ConstructXapHelper(pMemory, aFF9ARegVal, aFE81RegVal) : null;
+                constructed = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
-                    Module1.delete((void*)pCXapHelperT, 296u);
+                    Module1.delete(pMemory, 296u);
                 }
             }
-            mpXapHelper = cXapHelper;
+            mpXapHelper = pXapHelper;
             GC.KeepAlive(this);
         }
 
