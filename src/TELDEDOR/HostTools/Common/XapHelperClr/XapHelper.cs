@@ -108,15 +108,15 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
         {
             get
             {
-                ushort num = 0;
+                ushort result = 0;
                 if (Module1.IsReadyForUse(mpXapHelper))
                 {
                     // FF9A is read straight from offset 0 of the native object, so this getter
                     // depends on that field layout.
-                    num = *(ushort*)mpXapHelper;
+                    result = *(ushort*)mpXapHelper;
                 }
                 GC.KeepAlive(this);
-                return num;
+                return result;
             }
             set
             {
@@ -132,11 +132,10 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
                 ushort result = 0;
                 if (Module1.IsReadyForUse(mpXapHelper))
                 {
-                    CXapHelper* ptr = mpXapHelper;
                     // The 16-bit field at offset 14 overrides the FE81 value at offset 2 whenever
                     // it is nonzero.
-                    ushort num = *(ushort*)(((byte*)ptr) + 14L);
-                    result = ((num == 0) ? (*(ushort*)(((byte*)ptr) + 2L)) : num);
+                    ushort overrideValue = *(ushort*)((byte*)mpXapHelper + 14);
+                    result = overrideValue == 0 ? *(ushort*)((byte*)mpXapHelper + 2) : overrideValue;
                 }
                 GC.KeepAlive(this);
                 return result;
@@ -155,12 +154,12 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
                 uint result = 0u;
                 if (Module1.IsReadyForUse(mpXapHelper))
                 {
-                    CXapHelper* ptr = mpXapHelper;
-                    ushort num = *(ushort*)(((byte*)ptr) + 14L);
+                    ushort overrideValue = *(ushort*)((byte*)mpXapHelper + 14);
                     // When the override at offset 14 is nonzero it replaces the low 16 bits of the
                     // 32-bit value at offset 8. For example, 0x12340000 with override 0x0056 gives
                     // 0x12340056.
-                    result = ((num != 0) ? ((uint)((int)(*(int*)(((byte*)ptr) + 8L) & -65536) | num)) : (*(uint*)(((byte*)ptr) + 8L)));
+                    uint socHwVer = *(uint*)((byte*)mpXapHelper + 8);
+                    result = overrideValue != 0 ? (socHwVer & 0xFFFF0000u) | overrideValue : socHwVer;
                 }
                 GC.KeepAlive(this);
                 return result;
@@ -181,7 +180,7 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
                 // 0.
                 if (Module1.IsReadyForUse(mpXapHelper) && !Module1.IsBc7OrLater(mpXapHelper))
                 {
-                    result = *(ushort*)((byte*)mpXapHelper + 4L);
+                    result = *(ushort*)((byte*)mpXapHelper + 4);
                 }
                 GC.KeepAlive(this);
                 return result;
@@ -212,7 +211,7 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
                 {
                     // Reads the byte flag at offset 293, which lies inside the 296-byte
                     // allocation.
-                    result = *((byte*)mpXapHelper + 293L) != 0;
+                    result = *((byte*)mpXapHelper + 293) != 0;
                 }
                 GC.KeepAlive(this);
                 return result;
@@ -223,7 +222,7 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
                 // Writes are dropped silently when the object is not ready.
                 if (Module1.IsReadyForUse(mpXapHelper))
                 {
-                    *((byte*)mpXapHelper + 293L) = (byte)(value ? 1 : 0);
+                    *((byte*)mpXapHelper + 293) = (byte)(value ? 1 : 0);
                 }
                 GC.KeepAlive(this);
             }
@@ -233,13 +232,13 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
         {
             get
             {
-                int result = 0;
+                uint result = 0u;
                 if (Module1.IsReadyForUse(mpXapHelper))
                 {
-                    result = (int)Module1.GetChipId(mpXapHelper);
+                    result = Module1.GetChipId(mpXapHelper);
                 }
                 GC.KeepAlive(this);
-                return (uint)result;
+                return result;
             }
         }
 
@@ -253,13 +252,13 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
         {
             get
             {
-                int result = 0;
+                ChipTypes result = ChipTypes.CHIP_TYPE_UNKNOWN;
                 if (Module1.IsReadyForUse(mpXapHelper))
                 {
-                    result = (int)Module1.GetChipType(mpXapHelper);
+                    result = (ChipTypes)Module1.GetChipType(mpXapHelper);
                 }
                 GC.KeepAlive(this);
-                return (ChipTypes)result;
+                return result;
             }
         }
 
@@ -320,13 +319,13 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
         {
             get
             {
-                int result = 0;
+                ChipFamilies result = ChipFamilies.CHIP_FAMILY_UNKNOWN;
                 if (Module1.IsReadyForUse(mpXapHelper))
                 {
-                    result = (int)Module1.GetChipFamily(mpXapHelper);
+                    result = (ChipFamilies)Module1.GetChipFamily(mpXapHelper);
                 }
                 GC.KeepAlive(this);
-                return (ChipFamilies)result;
+                return result;
             }
         }
 
@@ -346,7 +345,7 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
         /// </summary>
         public unsafe void AllowUnknownChipType()
         {
-            *((sbyte*)mpXapHelper + 284L) = 1;
+            *((sbyte*)mpXapHelper + 284) = 1;
             GC.KeepAlive(this);
         }
 
@@ -472,13 +471,13 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
 
         public unsafe uint MapRamToProg(ushort aDataAddr)
         {
-            int result = 0;
+            uint result = 0u;
             if (Module1.IsReadyForUse(mpXapHelper))
             {
-                result = (int)Module1.MapRamToProg(mpXapHelper, aDataAddr);
+                result = Module1.MapRamToProg(mpXapHelper, aDataAddr);
             }
             GC.KeepAlive(this);
-            return (uint)result;
+            return result;
         }
 
         public unsafe bool CanHaveLoader
@@ -527,13 +526,13 @@ namespace TELDEDOR.HostTools.Common.XapHelperClr
         {
             get
             {
-                int result = 0;
+                ChipLockTypes result = ChipLockTypes.CHIP_LOCKTYPE_NONE;
                 if (Module1.IsReadyForUse(mpXapHelper))
                 {
-                    result = (int)Module1.GetLockType(mpXapHelper);
+                    result = (ChipLockTypes)Module1.GetLockType(mpXapHelper);
                 }
                 GC.KeepAlive(this);
-                return (ChipLockTypes)result;
+                return result;
             }
         }
 
