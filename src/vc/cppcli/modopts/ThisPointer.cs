@@ -2,9 +2,5 @@ namespace vc.cppcli.modopts
 {
     internal class ThisPointer
     {
-        public ThisPointer()
-        {
-        }
-
     }
 }
